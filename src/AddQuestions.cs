@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component with no members; attaching it changes no behaviour at all.
+/// </summary>
+public class AddQuestions : MonoBehaviour
+{
+}
