@@ -23,6 +23,7 @@ public static class Program
 			return;
 		}
 		Launch();
+		EngineLoop.Step();
 		Console.Write(ScreenText());
 		string line;
 		while (!string.IsNullOrEmpty(line = Console.ReadLine()))

@@ -40,6 +40,13 @@ public class EditorToolTests
 	}
 
 	[Fact]
+	public void EachToolAsksForItsFileFirst()
+	{
+		foreach (string tool in new[] { "check-questions", "check-answers", "trim" })
+			Assert.Equal("Please drag the text file first.\n", Run(tool));
+	}
+
+	[Fact]
 	public void TrimTheTextNowWritesANewNumberedFileEachRun()
 	{
 		string previous = Directory.GetCurrentDirectory();

@@ -157,6 +157,39 @@ public class GameJobTests
 		Game.WaitForQuestion();
 		Assert.Contains(GlobalUtility.currentQuestion, File.ReadAllText("Assets/Add QA/Text Files/HardQuestions.txt"));
 		Assert.Equal(GlobalUtility.currentQuestion, Game.Text("Question"));
+		Game.Do("Quit");
+		Assert.True(GlobalUtility.canLockAnswer);
+		Assert.False(Game.Shows("Quit Dialog Text"));
+	}
+
+	[Fact]
+	public void TheTimerAndTheMilestoneFollowTheLadder()
+	{
+		Game.Start();
+		for (int question = 1; question <= 5; question++)
+		{
+			Game.WaitForQuestion();
+			Assert.Equal("45", Game.Text("Timer Text"));
+			Game.Lock(Game.RightOption());
+		}
+		Game.WaitForQuestion();
+		Assert.Equal("60", Game.Text("Timer Text"));
+		Game.Lock(Game.WrongOption());
+		Game.RunUntil(() => Game.Shows("Result Amount"));
+		Assert.Equal("You have won \n₹ 10,000", Game.Text("Result Amount"));
+		
+		Game.Do("Replay");
+		for (int question = 1; question <= 10; question++)
+		{
+			Game.WaitForQuestion();
+			Game.Lock(Game.RightOption());
+		}
+		Game.WaitForQuestion();
+		Assert.Equal(11, GlobalUtility.currentQuestionNumber);
+		Assert.Null(GameObject.Find("Timer"));
+		Game.Lock(Game.WrongOption());
+		Game.RunUntil(() => Game.Shows("Result Amount"));
+		Assert.Equal("You have won \n₹ 3,20,000", Game.Text("Result Amount"));
 	}
 
 	[Fact]
