@@ -52,11 +52,10 @@ public class GUITween : MonoBehaviour
 	{
 		if (Time.time < begin)
 			return;
-		Vector3 current = scale ? transform.localScale : transform.localPosition;
 		if (!running)
 		{
 			running = true;
-			from = current;
+			from = scale ? transform.localScale : transform.localPosition;
 			to = new Vector3(Number("x", from.x, args), Number("y", from.y, args), Number("z", from.z, args));
 		}
 		float t = duration > 0f ? Math.Min(1f, (Time.time - begin) / duration) : 1f;
