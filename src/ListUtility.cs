@@ -16,7 +16,7 @@ public class ListUtility : MonoBehaviour
     // Find blank lines and remove them from the list
     public static List<string> FindBlankLinesAndRemove (List<string> listToTrim)
     {
-        string newList = null;
+        string newList = "";
 
         // loop to remove unwanted lines
         for (int i = 0; i < listToTrim.Count; i++)
@@ -25,7 +25,7 @@ public class ListUtility : MonoBehaviour
                 newList = newList + listToTrim[i] + '\n';
         }
         // string to array again
-        string[] questionsString = newList.Split('\n');
+        string[] questionsString = newList.Split(new char[] { '\n' }, System.StringSplitOptions.RemoveEmptyEntries);
 
         // array to list
         List<string> trimmedList = new List<string>();

@@ -166,9 +166,8 @@ public class PlayMainCamera : MonoBehaviour
 		
 		ShowQuestionPanel(clipLengthByThree, 0);
 		
-		// The bar does not move for the first question or for 16, which is reached straight after
-		// confirmation.
-		if(questionNumber != 1 && questionNumber != 16)
+		// The bar does not move for the first question.
+		if(questionNumber != 1)
 		{
 			MoveCurrentQuestionBar(clipLengthByThree, clipLengthByThree);
 		}

@@ -58,7 +58,7 @@ public class EditorToolTests
 			File.WriteAllText("raw.txt", "  Is this fine?  \n\n\tyes \n");
 			Run("trim", "raw.txt");
 			Assert.Contains("New file written @ " + textFiles + "_Generated/TrimmedText_1.txt", Run("trim", "raw.txt"));
-			string expected = "Is this fine?\nyes\n\n" + Environment.NewLine;
+			string expected = "Is this fine?\nyes\n" + Environment.NewLine;
 			Assert.Equal(expected, File.ReadAllText(textFiles + "_Generated/TrimmedText_0.txt"));
 			Assert.Equal(expected, File.ReadAllText(textFiles + "_Generated/TrimmedText_1.txt"));
 		}
