@@ -139,7 +139,7 @@ public class OptionLocked : MonoBehaviour
     {
         GlobalUtility.isQuit = false;
         wrongAnswer.transform.localScale = Vector3.zero;
-        GUITween.ScaleTo(wrongAnswer, GUITween.Hash("x", 1f, "y", 1f, "z", 1f, "time", 0.5f, "easetype", GUITween.EaseType.spring, "islocal", true));
+        iTween.ScaleTo(wrongAnswer, iTween.Hash("x", 1f, "y", 1f, "z", 1f, "time", 0.5f, "easetype", iTween.EaseType.spring, "islocal", true));
         wrongAnswer.GetComponent<WrongAnswerScript>().GetWonMoney();
         FirebaseAnalytics.LogEvent("gameOver_" + GlobalUtility.currentQuestionNumber);
         GameObject.FindGameObjectWithTag("AdsManager").GetComponent<AdsManager>().ShowInterstitialAd(0.5f);
@@ -202,7 +202,7 @@ public class OptionLocked : MonoBehaviour
         {
             GlobalUtility.isQuit = false;
             wrongAnswer.transform.localScale = Vector3.zero;
-            GUITween.ScaleTo(wrongAnswer, GUITween.Hash("x", 1f, "y", 1f, "z", 1f, "time", 0.5f, "easetype", GUITween.EaseType.spring, "islocal", true));
+            iTween.ScaleTo(wrongAnswer, iTween.Hash("x", 1f, "y", 1f, "z", 1f, "time", 0.5f, "easetype", iTween.EaseType.spring, "islocal", true));
             wrongAnswer.GetComponent<WrongAnswerScript>().ShowSevenCrore();
             GameObject.FindGameObjectWithTag("AdsManager").GetComponent<AdsManager>().ShowInterstitialAd(0.5f);
 

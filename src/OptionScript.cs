@@ -21,7 +21,7 @@ public class OptionScript : MonoBehaviour
                 lockAnswerGo.SetActive(true);
                 lockAnswerGo.transform.GetChild(0).gameObject.GetComponent<Text>().text = "Are you sure ?\nDo you want to lock '" + gameObject.name + "' ?";
                 lockAnswerGo.transform.localScale = Vector3.zero;
-                GUITween.ScaleTo(lockAnswerGo, GUITween.Hash("x", 1f, "y", 1f, "z", 1f, "time", 0.5f, "easetype", GUITween.EaseType.spring, "islocal", true));
+                iTween.ScaleTo(lockAnswerGo, iTween.Hash("x", 1f, "y", 1f, "z", 1f, "time", 0.5f, "easetype", iTween.EaseType.spring, "islocal", true));
                 // Disabled while the dialog is open so a second option can't be chosen;
                 // LockAnswerHidden re-enables it if the player declines.
                 GlobalUtility.canLockAnswer = false;
@@ -44,14 +44,14 @@ public class OptionScript : MonoBehaviour
         lockAnswerGo.transform.localScale = Vector3.one;
         // The answer is locked only after the dialog's shrink tween completes, via the oncomplete
         // callback.
-        GUITween.ScaleTo(lockAnswerGo, GUITween.Hash("x", 0f, "y", 0f, "z", 0f, "time", 0.5f, "easetype", GUITween.EaseType.easeInBack, "islocal", true, "oncomplete", "LockAnswerNow", "oncompletetarget", this.gameObject));
+        iTween.ScaleTo(lockAnswerGo, iTween.Hash("x", 0f, "y", 0f, "z", 0f, "time", 0.5f, "easetype", iTween.EaseType.easeInBack, "islocal", true, "oncomplete", "LockAnswerNow", "oncompletetarget", this.gameObject));
     }
 
     public void LockNo()
     {
         Camera.main.gameObject.GetComponent<PlayMainCamera>().PlayButtonClickSound();
         lockAnswerGo.transform.localScale = Vector3.one;
-        GUITween.ScaleTo(lockAnswerGo, GUITween.Hash("x", 0f, "y", 0f, "z", 0f, "time", 0.5f, "easetype", GUITween.EaseType.easeInBack, "islocal", true, "oncomplete", "LockAnswerHidden", "oncompletetarget", this.gameObject));
+        iTween.ScaleTo(lockAnswerGo, iTween.Hash("x", 0f, "y", 0f, "z", 0f, "time", 0.5f, "easetype", iTween.EaseType.easeInBack, "islocal", true, "oncomplete", "LockAnswerHidden", "oncompletetarget", this.gameObject));
     }
 
     void LockAnswerNow()

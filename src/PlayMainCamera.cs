@@ -201,12 +201,12 @@ public class PlayMainCamera : MonoBehaviour
 		optionCPlace.transform.localScale = new Vector3(1f, 0f, 1f);
 		optionDPlace.transform.localScale = new Vector3(1f, 0f, 1f);
 		
-		GUITween.ScaleTo(questionPlace, GUITween.Hash("x", 1f, "y", 1f, "z", 1f, "time", time, "easetype", GUITween.EaseType.linear, "islocal", true, "delay", delay));
+		iTween.ScaleTo(questionPlace, iTween.Hash("x", 1f, "y", 1f, "z", 1f, "time", time, "easetype", iTween.EaseType.linear, "islocal", true, "delay", delay));
 		
-		GUITween.ScaleTo(optionAPlace, GUITween.Hash("x", 1f, "y", 1f, "z", 1f, "time", time, "easetype", GUITween.EaseType.linear, "islocal", true, "delay", delay));
-		GUITween.ScaleTo(optionBPlace, GUITween.Hash("x", 1f, "y", 1f, "z", 1f, "time", time, "easetype", GUITween.EaseType.linear, "islocal", true, "delay", delay));
-		GUITween.ScaleTo(optionCPlace, GUITween.Hash("x", 1f, "y", 1f, "z", 1f, "time", time, "easetype", GUITween.EaseType.linear, "islocal", true, "delay", delay));
-		GUITween.ScaleTo(optionDPlace, GUITween.Hash("x", 1f, "y", 1f, "z", 1f, "time", time, "easetype", GUITween.EaseType.linear, "islocal", true, "delay", delay));
+		iTween.ScaleTo(optionAPlace, iTween.Hash("x", 1f, "y", 1f, "z", 1f, "time", time, "easetype", iTween.EaseType.linear, "islocal", true, "delay", delay));
+		iTween.ScaleTo(optionBPlace, iTween.Hash("x", 1f, "y", 1f, "z", 1f, "time", time, "easetype", iTween.EaseType.linear, "islocal", true, "delay", delay));
+		iTween.ScaleTo(optionCPlace, iTween.Hash("x", 1f, "y", 1f, "z", 1f, "time", time, "easetype", iTween.EaseType.linear, "islocal", true, "delay", delay));
+		iTween.ScaleTo(optionDPlace, iTween.Hash("x", 1f, "y", 1f, "z", 1f, "time", time, "easetype", iTween.EaseType.linear, "islocal", true, "delay", delay));
 	}
 	
 	void ShowQuestionPlacesNow()
@@ -223,12 +223,12 @@ public class PlayMainCamera : MonoBehaviour
 		optionCPlace.transform.localScale = Vector3.one;
 		optionDPlace.transform.localScale = Vector3.one;
 		
-		GUITween.ScaleTo(questionPlace, GUITween.Hash("x", 1f, "y", 0f, "z", 1f, "time", time, "easetype", GUITween.EaseType.linear, "islocal", true, "delay", delay, "oncomplete", "ShowQuestionPlacesNow", "oncompletetarget", gameObject));
+		iTween.ScaleTo(questionPlace, iTween.Hash("x", 1f, "y", 0f, "z", 1f, "time", time, "easetype", iTween.EaseType.linear, "islocal", true, "delay", delay, "oncomplete", "ShowQuestionPlacesNow", "oncompletetarget", gameObject));
 		
-		GUITween.ScaleTo(optionAPlace, GUITween.Hash("x", 1f, "y", 0f, "z", 1f, "time", time, "easetype", GUITween.EaseType.linear, "islocal", true, "delay", delay));
-		GUITween.ScaleTo(optionBPlace, GUITween.Hash("x", 1f, "y", 0f, "z", 1f, "time", time, "easetype", GUITween.EaseType.linear, "islocal", true, "delay", delay));
-		GUITween.ScaleTo(optionCPlace, GUITween.Hash("x", 1f, "y", 0f, "z", 1f, "time", time, "easetype", GUITween.EaseType.linear, "islocal", true, "delay", delay));
-		GUITween.ScaleTo(optionDPlace, GUITween.Hash("x", 1f, "y", 0f, "z", 1f, "time", time, "easetype", GUITween.EaseType.linear, "islocal", true, "delay", delay));
+		iTween.ScaleTo(optionAPlace, iTween.Hash("x", 1f, "y", 0f, "z", 1f, "time", time, "easetype", iTween.EaseType.linear, "islocal", true, "delay", delay));
+		iTween.ScaleTo(optionBPlace, iTween.Hash("x", 1f, "y", 0f, "z", 1f, "time", time, "easetype", iTween.EaseType.linear, "islocal", true, "delay", delay));
+		iTween.ScaleTo(optionCPlace, iTween.Hash("x", 1f, "y", 0f, "z", 1f, "time", time, "easetype", iTween.EaseType.linear, "islocal", true, "delay", delay));
+		iTween.ScaleTo(optionDPlace, iTween.Hash("x", 1f, "y", 0f, "z", 1f, "time", time, "easetype", iTween.EaseType.linear, "islocal", true, "delay", delay));
 	}
 	
 	void ShowBottomPlace(string textToShow, float time, float delay)
@@ -236,7 +236,7 @@ public class PlayMainCamera : MonoBehaviour
 		bottomPlace.transform.GetChild(0).gameObject.GetComponent<Text>().text = "" + textToShow;
 		
 		bottomPlace.transform.localScale = new Vector3(1f, 0f, 1f);
-		GUITween.ScaleTo(bottomPlace, GUITween.Hash("x", 1f, "y", 1f, "z", 1f, "time", time, "easetype", GUITween.EaseType.linear, "islocal", true, "delay", delay, "oncomplete", "HideBottomPlaceNow", "oncompletetarget", gameObject));
+		iTween.ScaleTo(bottomPlace, iTween.Hash("x", 1f, "y", 1f, "z", 1f, "time", time, "easetype", iTween.EaseType.linear, "islocal", true, "delay", delay, "oncomplete", "HideBottomPlaceNow", "oncompletetarget", gameObject));
 	}
 	
 	void HideBottomPlaceNow()
@@ -247,7 +247,7 @@ public class PlayMainCamera : MonoBehaviour
 	void HideBottomPlace(float time, float delay)
 	{
 		bottomPlace.transform.localScale = Vector3.one;
-		GUITween.ScaleTo(bottomPlace, GUITween.Hash("x", 1f, "y", 0f, "z", 1f, "time", time, "easetype", GUITween.EaseType.linear, "islocal", true, "delay", delay));
+		iTween.ScaleTo(bottomPlace, iTween.Hash("x", 1f, "y", 0f, "z", 1f, "time", time, "easetype", iTween.EaseType.linear, "islocal", true, "delay", delay));
 	}
 	
 	void ShowQuestionPanel(float time, float delay)
@@ -255,7 +255,7 @@ public class PlayMainCamera : MonoBehaviour
 		questionPanel.transform.localPosition = new Vector3(500, 0, 0);
 		// The panel slides from x 500 to 300; QuestionPanelScript only enables its toggle at
 		// exactly these two positions.
-		GUITween.MoveTo(questionPanel, GUITween.Hash("x", questionPanel.transform.localPosition.x - 200, "y", 0f, "z", 0f, "time", time, "easetype", GUITween.EaseType.linear, "islocal", true, "delay", delay, "oncomplete", "HideQuestionPanelNow", "oncompletetarget", gameObject));
+		iTween.MoveTo(questionPanel, iTween.Hash("x", questionPanel.transform.localPosition.x - 200, "y", 0f, "z", 0f, "time", time, "easetype", iTween.EaseType.linear, "islocal", true, "delay", delay, "oncomplete", "HideQuestionPanelNow", "oncompletetarget", gameObject));
 		questionPanel.transform.GetChild(1).gameObject.GetComponent<Image>().sprite = questionPanel.GetComponent<QuestionPanelScript>().rightArrow;
 	}
 	
@@ -267,13 +267,13 @@ public class PlayMainCamera : MonoBehaviour
 	void HideQuestionPanel(float time, float delay)
 	{
 		questionPanel.transform.localPosition = new Vector3(300, 0, 0);
-		GUITween.MoveTo(questionPanel, GUITween.Hash("x", questionPanel.transform.localPosition.x + 200, "y", 0f, "z", 0f, "time", time, "easetype", GUITween.EaseType.linear, "islocal", true, "delay", delay));
+		iTween.MoveTo(questionPanel, iTween.Hash("x", questionPanel.transform.localPosition.x + 200, "y", 0f, "z", 0f, "time", time, "easetype", iTween.EaseType.linear, "islocal", true, "delay", delay));
 		questionPanel.transform.GetChild(1).gameObject.GetComponent<Image>().sprite = questionPanel.GetComponent<QuestionPanelScript>().leftArrow;
 	}
 	
 	void MoveCurrentQuestionBar(float time, float delay)
 	{
-		GUITween.MoveTo(currentQuestionBar, GUITween.Hash("x", 0f, "y", currentQuestionBar.transform.localPosition.y + 25, "z", 0f, "time", time, "easetype", GUITween.EaseType.linear, "islocal", true, "delay", delay));
+		iTween.MoveTo(currentQuestionBar, iTween.Hash("x", 0f, "y", currentQuestionBar.transform.localPosition.y + 25, "z", 0f, "time", time, "easetype", iTween.EaseType.linear, "islocal", true, "delay", delay));
 	}
 	#endregion
 	
@@ -424,7 +424,7 @@ public class PlayMainCamera : MonoBehaviour
 	void ShowSevenCroreConfirmation()
 	{
 		sevenCroreConfirm.transform.localScale = new Vector3(0f, 0f, 0f);
-		GUITween.ScaleTo(sevenCroreConfirm, GUITween.Hash("x", 1f, "y", 1f, "z", 1f, "time", 0.5f, "easetype", GUITween.EaseType.spring, "islocal", true));
+		iTween.ScaleTo(sevenCroreConfirm, iTween.Hash("x", 1f, "y", 1f, "z", 1f, "time", 0.5f, "easetype", iTween.EaseType.spring, "islocal", true));
 	}
 		
 	public void SevenCroreConfirmed()
@@ -433,7 +433,7 @@ public class PlayMainCamera : MonoBehaviour
 		isSevenCroreConfirmed = true;
 		
 		sevenCroreConfirm.transform.localScale = Vector3.one;
-		GUITween.ScaleTo(sevenCroreConfirm, GUITween.Hash("x", 0f, "y", 0f, "z", 0f, "time", 0.5f, "easetype", GUITween.EaseType.easeInBack, "islocal", true));
+		iTween.ScaleTo(sevenCroreConfirm, iTween.Hash("x", 0f, "y", 0f, "z", 0f, "time", 0.5f, "easetype", iTween.EaseType.easeInBack, "islocal", true));
 		
 		ShowQuestion(16);
 		
@@ -476,14 +476,14 @@ public class PlayMainCamera : MonoBehaviour
 		isSevenCroreConfirmed = false;
 		
 		sevenCroreConfirm.transform.localScale = Vector3.one;
-		GUITween.ScaleTo(sevenCroreConfirm, GUITween.Hash("x", 0f, "y", 0f, "z", 0f, "time", 0.5f, "easetype", GUITween.EaseType.easeInBack, "islocal", true));
+		iTween.ScaleTo(sevenCroreConfirm, iTween.Hash("x", 0f, "y", 0f, "z", 0f, "time", 0.5f, "easetype", iTween.EaseType.easeInBack, "islocal", true));
 		
 		PlayButtonClickSound();
 		
 		GlobalUtility.isQuit = true;
 		
 		wrongAnswer.transform.localScale = Vector3.zero;
-		GUITween.ScaleTo(wrongAnswer, GUITween.Hash("x", 1f, "y", 1f, "z", 1f, "time", 0.5f, "easetype", GUITween.EaseType.spring, "islocal", true));
+		iTween.ScaleTo(wrongAnswer, iTween.Hash("x", 1f, "y", 1f, "z", 1f, "time", 0.5f, "easetype", iTween.EaseType.spring, "islocal", true));
 		
 		wrongAnswer.GetComponent<WrongAnswerScript>().GetWonMoney();
 		

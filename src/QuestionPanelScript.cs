@@ -40,13 +40,13 @@ public class QuestionPanelScript : MonoBehaviour
 		if(gameObject.transform.localPosition.x == 500f)
 		{
 			gameObject.transform.localPosition = new Vector3(500, 0, 0);
-			GUITween.MoveTo(gameObject, GUITween.Hash("x", gameObject.transform.localPosition.x - 200, "y", 0f, "z", 0f, "time", 0.5f, "easetype", GUITween.EaseType.linear, "islocal", true));
+			iTween.MoveTo(gameObject, iTween.Hash("x", gameObject.transform.localPosition.x - 200, "y", 0f, "z", 0f, "time", 0.5f, "easetype", iTween.EaseType.linear, "islocal", true));
 			gameObject.transform.GetChild(1).gameObject.GetComponent<UnityEngine.UI.Image>().sprite = rightArrow;
 		}
 		else if(gameObject.transform.localPosition.x == 300f)
 		{
 			gameObject.transform.localPosition = new Vector3(300, 0, 0);
-			GUITween.MoveTo(gameObject, GUITween.Hash("x", gameObject.transform.localPosition.x + 200, "y", 0f, "z", 0f, "time", 0.5f, "easetype", GUITween.EaseType.linear, "islocal", true));
+			iTween.MoveTo(gameObject, iTween.Hash("x", gameObject.transform.localPosition.x + 200, "y", 0f, "z", 0f, "time", 0.5f, "easetype", iTween.EaseType.linear, "islocal", true));
 			gameObject.transform.GetChild(1).gameObject.GetComponent<UnityEngine.UI.Image>().sprite = leftArrow;
 		}
 	}

@@ -47,7 +47,7 @@ public class QuitScript : MonoBehaviour
 			GlobalUtility.canLockAnswer = false;
 			playMain.timer.GetComponent<TimerScript>().PauseTimer();
 			quitDialog.transform.localScale = Vector3.zero;
-			GUITween.ScaleTo(quitDialog, GUITween.Hash("x", 1f, "y", 1f, "z", 1f, "time", 0.5f, "easetype", GUITween.EaseType.spring, "islocal", true));
+			iTween.ScaleTo(quitDialog, iTween.Hash("x", 1f, "y", 1f, "z", 1f, "time", 0.5f, "easetype", iTween.EaseType.spring, "islocal", true));
 			
 			GetWonMoney();
 		}
@@ -60,14 +60,14 @@ public class QuitScript : MonoBehaviour
 		GlobalUtility.isQuit = true;
 		
 		playMain.wrongAnswer.transform.localScale = Vector3.zero;
-		GUITween.ScaleTo(playMain.wrongAnswer, GUITween.Hash("x", 1f, "y", 1f, "z", 1f, "time", 0.5f, "easetype", GUITween.EaseType.spring, "islocal", true));
+		iTween.ScaleTo(playMain.wrongAnswer, iTween.Hash("x", 1f, "y", 1f, "z", 1f, "time", 0.5f, "easetype", iTween.EaseType.spring, "islocal", true));
 		
 		playMain.wrongAnswer.GetComponent<WrongAnswerScript>().GetWonMoney();
 		
 		FirebaseAnalytics.LogEvent("quitClicked");
 		
 		quitDialog.transform.localScale = Vector3.one;
-		GUITween.ScaleTo(quitDialog, GUITween.Hash("x", 0f, "y", 0f, "z", 0f, "time", 0.5f, "easetype", GUITween.EaseType.easeInBack, "islocal", true));
+		iTween.ScaleTo(quitDialog, iTween.Hash("x", 0f, "y", 0f, "z", 0f, "time", 0.5f, "easetype", iTween.EaseType.easeInBack, "islocal", true));
 
 		playMain.audioSource.PlayOneShot(playMain.longClapMusics[Random.Range(0, playMain.longClapMusics.Count)]);
 
@@ -82,7 +82,7 @@ public class QuitScript : MonoBehaviour
 		quitDialog.transform.localScale = Vector3.one;
 		// Answering and the timer resume only after the dialog has closed, through
 		// QuitDialogHidden.
-		GUITween.ScaleTo(quitDialog, GUITween.Hash("x", 0f, "y", 0f, "z", 0f, "time", 0.5f, "easetype", GUITween.EaseType.easeInBack, "islocal", true, "oncomplete", "QuitDialogHidden", "oncompletetarget", gameObject));
+		iTween.ScaleTo(quitDialog, iTween.Hash("x", 0f, "y", 0f, "z", 0f, "time", 0.5f, "easetype", iTween.EaseType.easeInBack, "islocal", true, "oncomplete", "QuitDialogHidden", "oncompletetarget", gameObject));
 		
 	}
 	

@@ -81,13 +81,13 @@ public class TalkingWithFriendScript : MonoBehaviour
 		GameObject.Find("Background Music").GetComponent<AudioSource>().Play();
 		
 		transform.localScale = Vector3.one;
-		GUITween.ScaleTo(gameObject, GUITween.Hash("x", 0f, "y", 0f, "z", 0f, "time", 0.5f, "easetype", GUITween.EaseType.spring, "islocal", true));
+		iTween.ScaleTo(gameObject, iTween.Hash("x", 0f, "y", 0f, "z", 0f, "time", 0.5f, "easetype", iTween.EaseType.spring, "islocal", true));
 		
 		// Canvas child 2 must hold the VideoAFriendScript.
 		GameObject videoAnswer = GameObject.Find("Canvas").transform.GetChild(2).gameObject.GetComponent<VideoAFriendScript>().videoAnswer;
 		
 		videoAnswer.transform.localScale = Vector3.zero;
-		GUITween.ScaleTo(videoAnswer, GUITween.Hash("x", 1f, "y", 1f, "z", 1f, "time", 0.5f, "easetype", GUITween.EaseType.spring, "islocal", true));
+		iTween.ScaleTo(videoAnswer, iTween.Hash("x", 1f, "y", 1f, "z", 1f, "time", 0.5f, "easetype", iTween.EaseType.spring, "islocal", true));
 		
 		videoAnswer.AddComponent<VideoAFriendAnswer>();
 	}

@@ -55,7 +55,7 @@ public class TimerScript : MonoBehaviour {
 		// Blocks answer locking once time is up.
 		GlobalUtility.canLockAnswer = false;
 		wrongAnswer.transform.localScale = Vector3.zero;
-		GUITween.ScaleTo (wrongAnswer, GUITween.Hash ("x", 1.0f, "y", 1.0f, "z", 1.0f, "time" , 0.5f, "easetype", GUITween.EaseType.spring, "islocal", true));
+		iTween.ScaleTo (wrongAnswer, iTween.Hash ("x", 1.0f, "y", 1.0f, "z", 1.0f, "time" , 0.5f, "easetype", iTween.EaseType.spring, "islocal", true));
 		playMain.audioSource.PlayOneShot (playMain.wrongAnswerBGMusic);
 		wrongAnswer.GetComponent<WrongAnswerScript> ().ShowTimeUp ();
 		FirebaseAnalytics.LogEvent ("timeUp");

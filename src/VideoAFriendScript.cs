@@ -29,7 +29,7 @@ public class VideoAFriendScript : MonoBehaviour {
 			chooseAFriendGo.SetActive (true);
 			// The panel slides in from x 500 to 300. The hide handlers reverse this move.
 			chooseAFriendGo.transform.localPosition = new Vector3 (500.0f, 0.0f, 0.0f);
-			GUITween.MoveTo (chooseAFriendGo, GUITween.Hash ("x", chooseAFriendGo.transform.localPosition.x - 200f, "y", 0.0f, "z", 0.0f, "time" , 0.5f, "easetype", GUITween.EaseType.linear, "islocal", true));
+			iTween.MoveTo (chooseAFriendGo, iTween.Hash ("x", chooseAFriendGo.transform.localPosition.x - 200f, "y", 0.0f, "z", 0.0f, "time" , 0.5f, "easetype", iTween.EaseType.linear, "islocal", true));
 			isUsed = true;
 			transform.GetChild (0).gameObject.SetActive (true);
 			// The countdown stays paused until the answer panel is dismissed.
@@ -42,7 +42,7 @@ public class VideoAFriendScript : MonoBehaviour {
 		Camera.main.gameObject.GetComponent<PlayMainCamera> ().PlayButtonClickSound ();
 		// Slide back from 300 to 500. ChooseAFriendHidden runs only when the tween finishes.
 		chooseAFriendGo.transform.localPosition = new Vector3 (300.0f, 0.0f, 0.0f);
-		GUITween.MoveTo (chooseAFriendGo, GUITween.Hash ("x", chooseAFriendGo.transform.localPosition.x + 200f, "y", 0.0f, "z", 0.0f, "time" , 0.5f, "easetype", GUITween.EaseType.linear, "islocal", true, "oncomplete", "ChooseAFriendHidden", "oncompletetarget", this.gameObject));
+		iTween.MoveTo (chooseAFriendGo, iTween.Hash ("x", chooseAFriendGo.transform.localPosition.x + 200f, "y", 0.0f, "z", 0.0f, "time" , 0.5f, "easetype", iTween.EaseType.linear, "islocal", true, "oncomplete", "ChooseAFriendHidden", "oncompletetarget", this.gameObject));
 		GlobalUtility.choosenFriendName = "Na.Mo.";
 		connectingVideoGo.transform.GetChild (1).gameObject.GetComponent<Image> ().sprite = Camera.main.gameObject.GetComponent<PlayMainCamera> ().modiSprite;
 		connectingVideoGo.transform.GetChild (1).gameObject.GetComponent<Image> ().SetNativeSize ();
@@ -52,7 +52,7 @@ public class VideoAFriendScript : MonoBehaviour {
 	public void SachinClicked () {
 		Camera.main.gameObject.GetComponent<PlayMainCamera> ().PlayButtonClickSound ();
 		chooseAFriendGo.transform.localPosition = new Vector3 (300.0f, 0.0f, 0.0f);
-		GUITween.MoveTo (chooseAFriendGo, GUITween.Hash ("x", chooseAFriendGo.transform.localPosition.x + 200f, "y", 0.0f, "z", 0.0f, "time" , 0.5f, "easetype", GUITween.EaseType.linear, "islocal", true, "oncomplete", "ChooseAFriendHidden", "oncompletetarget", this.gameObject));
+		iTween.MoveTo (chooseAFriendGo, iTween.Hash ("x", chooseAFriendGo.transform.localPosition.x + 200f, "y", 0.0f, "z", 0.0f, "time" , 0.5f, "easetype", iTween.EaseType.linear, "islocal", true, "oncomplete", "ChooseAFriendHidden", "oncompletetarget", this.gameObject));
 		GlobalUtility.choosenFriendName = "Master Blaster";
 		connectingVideoGo.transform.GetChild (1).gameObject.GetComponent<Image> ().sprite = Camera.main.gameObject.GetComponent<PlayMainCamera> ().sachinSprite;
 		connectingVideoGo.transform.GetChild (1).gameObject.GetComponent<Image> ().SetNativeSize ();
@@ -62,7 +62,7 @@ public class VideoAFriendScript : MonoBehaviour {
 	public void RajnikantClicked () {
 		Camera.main.gameObject.GetComponent<PlayMainCamera> ().PlayButtonClickSound ();
 		chooseAFriendGo.transform.localPosition = new Vector3 (300.0f, 0.0f, 0.0f);
-		GUITween.MoveTo (chooseAFriendGo, GUITween.Hash ("x", chooseAFriendGo.transform.localPosition.x + 200f, "y", 0.0f, "z", 0.0f, "time" , 0.5f, "easetype", GUITween.EaseType.linear, "islocal", true, "oncomplete", "ChooseAFriendHidden", "oncompletetarget", this.gameObject));
+		iTween.MoveTo (chooseAFriendGo, iTween.Hash ("x", chooseAFriendGo.transform.localPosition.x + 200f, "y", 0.0f, "z", 0.0f, "time" , 0.5f, "easetype", iTween.EaseType.linear, "islocal", true, "oncomplete", "ChooseAFriendHidden", "oncompletetarget", this.gameObject));
 		GlobalUtility.choosenFriendName = "Thalaiva";
 		connectingVideoGo.transform.GetChild (1).gameObject.GetComponent<Image> ().sprite = Camera.main.gameObject.GetComponent<PlayMainCamera> ().rajniSprite;
 		connectingVideoGo.transform.GetChild (1).gameObject.GetComponent<Image> ().SetNativeSize ();
@@ -72,7 +72,7 @@ public class VideoAFriendScript : MonoBehaviour {
 	void ChooseAFriendHidden () {
 		chooseAFriendGo.SetActive (false);
 		connectingVideoGo.transform.localScale = Vector3.zero;
-		GUITween.ScaleTo (connectingVideoGo, GUITween.Hash ("x", 1.0f, "y", 1.0f, "z", 1.0f, "time" , 0.5f, "easetype", GUITween.EaseType.spring, "islocal", true));
+		iTween.ScaleTo (connectingVideoGo, iTween.Hash ("x", 1.0f, "y", 1.0f, "z", 1.0f, "time" , 0.5f, "easetype", iTween.EaseType.spring, "islocal", true));
 		// Adding the component here starts the call sequence on the connecting panel.
 		connectingVideoGo.AddComponent<TalkingWithFriendScript> ();
 	}
@@ -80,7 +80,7 @@ public class VideoAFriendScript : MonoBehaviour {
 	public void DismissAnswer (){
 		Camera.main.gameObject.GetComponent<PlayMainCamera> ().PlayButtonClickSound ();
 		videoAnswer.transform.localScale = Vector3.one;
-		GUITween.ScaleTo (videoAnswer, GUITween.Hash ("x", 0.0f, "y", 0.0f, "z", 0.0f, "time" , 0.5f, "easetype", GUITween.EaseType.easeInBack, "islocal", true, "oncomplete", "VideoAFriendAnswerHidden", "oncompletetarget", this.gameObject));
+		iTween.ScaleTo (videoAnswer, iTween.Hash ("x", 0.0f, "y", 0.0f, "z", 0.0f, "time" , 0.5f, "easetype", iTween.EaseType.easeInBack, "islocal", true, "oncomplete", "VideoAFriendAnswerHidden", "oncompletetarget", this.gameObject));
 	}
 
 	/// <summary>

@@ -1,4 +1,4 @@
-// Stand-in for GUITween, the tween library that the scripts call: a small working replacement written
+// Stand-in for iTween, the tween library that the scripts call: a small working replacement written
 // from its callers. Each tween is a component on the tweened object, run by the frame loop: after
 // "delay" it moves or scales the object from the value it has then to x, y, z over "time" along
 // "easetype", ends exactly on the target, then sends "oncomplete" to "oncompletetarget" (or to the
@@ -7,7 +7,7 @@ using System;
 using System.Collections;
 using UnityEngine;
 
-public class GUITween : MonoBehaviour
+public class iTween : MonoBehaviour
 {
 	public enum EaseType { linear, spring, easeInBack }
 
@@ -36,7 +36,7 @@ public class GUITween : MonoBehaviour
 
 	static void Launch(GameObject target, Hashtable args, bool scale)
 	{
-		GUITween tween = target.AddComponent<GUITween>();
+		iTween tween = target.AddComponent<iTween>();
 		tween.args = args;
 		tween.scale = scale;
 		tween.begin = Time.time + Number("delay", 0f, args);
