@@ -40,7 +40,7 @@ public class AdsManager : MonoBehaviour {
 	}
 
 	void SetBannerSize () {
-		float actionBarHeight = 0f;
+		float pixelsPerInch = 0f;
 		// Create an AndroidJavaClass object to access the UnityPlayer class
 		AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 
@@ -48,15 +48,15 @@ public class AdsManager : MonoBehaviour {
 		AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
 
 		// Calling android DisplayMetrics to get densisities and resolutions
-		AndroidJavaObject resources = new AndroidJavaObject("android.util.DisplayMetrics");
+		AndroidJavaObject displayMetrics = new AndroidJavaObject("android.util.DisplayMetrics");
 		// getMetrics fills the DisplayMetrics object in place.
-		activity.Call<AndroidJavaObject>("getWindowManager").Call<AndroidJavaObject>("getDefaultDisplay").Call("getMetrics", resources);
+		activity.Call<AndroidJavaObject>("getWindowManager").Call<AndroidJavaObject>("getDefaultDisplay").Call("getMetrics", displayMetrics);
 
 		// The average of the x and y dpi is used as pixels per inch.
-		actionBarHeight = (resources.Get<float> ("xdpi") + resources.Get<float> ("ydpi")) * 0.5f;
+		pixelsPerInch = (displayMetrics.Get<float> ("xdpi") + displayMetrics.Get<float> ("ydpi")) * 0.5f;
 
 		// Get the diagonal size of screen in inches
-		float inchesDiagonal = Mathf.Sqrt ((Screen.width / actionBarHeight) * (Screen.width / actionBarHeight) + (Screen.height / actionBarHeight) * (Screen.height / actionBarHeight));
+		float inchesDiagonal = Mathf.Sqrt ((Screen.width / pixelsPerInch) * (Screen.width / pixelsPerInch) + (Screen.height / pixelsPerInch) * (Screen.height / pixelsPerInch));
 
 		bannerSize = (inchesDiagonal > 6.5f) ? AdSize.Leaderboard : AdSize.Banner;
 	}

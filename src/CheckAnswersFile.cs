@@ -16,20 +16,20 @@ public class CheckAnswersFile : MonoBehaviour
             return;
         }
 
-        string allQuestionsText = answerFileToCheck.text;
+        string allAnswersText = answerFileToCheck.text;
 
-        // read questions file
-        string[] questionsString = allQuestionsText.Split('\n');
+        // read answers file
+        string[] answersString = allAnswersText.Split('\n');
 
-        // add all questions from the array to a list, its easy to edit this way
-        List<string> questionsList = new List<string>();
-        questionsList = ListUtility.FromArrayToList(questionsString, questionsList);
+        // add all answers from the array to a list, its easy to edit this way
+        List<string> answersList = new List<string>();
+        answersList = ListUtility.FromArrayToList(answersString, answersList);
 
-        bool foundError = true;
+        bool isEverythingCorrect = true;
 
-        for (int i = 0; i < questionsList.Count; i++)
+        for (int i = 0; i < answersList.Count; i++)
         {
-            string currentString = questionsList[i];
+            string currentString = answersList[i];
 
             // The match is exact, so a line with spaces, a carriage return, or the empty line
             // after a final newline gets reported.
@@ -45,15 +45,13 @@ public class CheckAnswersFile : MonoBehaviour
                 default:
                     {
                         Debug.Log("line number " + (i + 1) + " is = " + currentString);
-                        // foundError stays true only while no bad line is seen; false suppresses
-                        // the success message.
-                        foundError = false;
+                        isEverythingCorrect = false;
                         break;
                     }
             }
         }
 
-        if (foundError)
+        if (isEverythingCorrect)
             Debug.Log("Everything is correct in answers file.");
     }
 }

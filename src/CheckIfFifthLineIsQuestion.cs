@@ -23,7 +23,7 @@ public class CheckIfFifthLineIsQuestion : MonoBehaviour
         questionsList = ListUtility.FromArrayToList(questionsString, questionsList);
 
         int currentQue = 0;
-        bool foundError = true;
+        bool isEverythingCorrect = true;
         for (int i = 0; i < questionsList.Count; i++)
         {
             string currentString = questionsList[i];
@@ -35,7 +35,7 @@ public class CheckIfFifthLineIsQuestion : MonoBehaviour
                 if (!currentString.EndsWith("?"))
                 {
                     Debug.Log("Question not found @ line number = " + (i + 1));
-                    foundError = false;
+                    isEverythingCorrect = false;
                 }
                 // Counts every fifth index, including a trailing empty line, so 11 entries give 3.
                 currentQue++;
@@ -44,7 +44,7 @@ public class CheckIfFifthLineIsQuestion : MonoBehaviour
 
         Debug.Log("Total question read = " + currentQue);
 
-        if (foundError)
+        if (isEverythingCorrect)
             Debug.Log("Everything is OK in questions file.");
     }
 }

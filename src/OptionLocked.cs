@@ -43,13 +43,13 @@ public class OptionLocked : MonoBehaviour
     void CorrectAnswer()
     {
         FirebaseAnalytics.LogEvent("question" + GlobalUtility.currentQuestionNumber);
-        int rightStatement = Random.Range(0, playMain.rightAnswerMusics.Count);
+        int rightAnswerMusicNumber = Random.Range(0, playMain.rightAnswerMusics.Count);
         AudioClip rightAnswerMusic = null;
         // Questions 1 to 14 draw from the shared pool; 15 and 16 have their own clips, and those
         // arrays need at least two entries because Random.Range(0, 2) picks index 0 or 1.
         if (GlobalUtility.currentQuestionNumber <= 14)
         {
-            rightAnswerMusic = playMain.rightAnswerMusics[rightStatement];
+            rightAnswerMusic = playMain.rightAnswerMusics[rightAnswerMusicNumber];
         }
         else
         {
@@ -82,8 +82,8 @@ public class OptionLocked : MonoBehaviour
         gameObject.GetComponent<Image>().sprite = playMain.rightOptionSprite;
         // Convert the 1-based question number to 0-based; the money rows start at child index 2 of
         // the question panel, so question 1 lights child 2.
-        int currentQuestionNumber = GlobalUtility.currentQuestionNumber - 1;
-        GameObject money = playMain.questionPanel.transform.GetChild(currentQuestionNumber + 2).GetChild(0).gameObject;
+        int questionIndex = GlobalUtility.currentQuestionNumber - 1;
+        GameObject money = playMain.questionPanel.transform.GetChild(questionIndex + 2).GetChild(0).gameObject;
         money.SetActive(true);
         // The next question waits for the right-answer clip to finish, so rightAnswerMusic must be
         // non-null here.

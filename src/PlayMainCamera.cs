@@ -490,8 +490,8 @@ public class PlayMainCamera : MonoBehaviour
 		FirebaseAnalytics.LogEvent("quitBeforeSevenCrore");
 		audioSource.PlayOneShot(longClapMusics[Random.Range(0, longClapMusics.Count)]);
 		
-		GameObject AdsManager = GameObject.FindGameObjectWithTag("AdsManager");
-		AdsManager.GetComponent<AdsManager>().ShowInterstitialAd(0.5f);
+		GameObject adsManager = GameObject.FindGameObjectWithTag("AdsManager");
+		adsManager.GetComponent<AdsManager>().ShowInterstitialAd(0.5f);
 	}
 	#endregion
 
@@ -499,9 +499,9 @@ public class PlayMainCamera : MonoBehaviour
 	{
 		Debug.Log("show a video ad here. but currently, we are showing an interstitial.");
 		
-		GameObject AdsManager = GameObject.FindGameObjectWithTag("AdsManager");
+		GameObject adsManager = GameObject.FindGameObjectWithTag("AdsManager");
 		
-		AdsManager ads = AdsManager.GetComponent<AdsManager>();
+		AdsManager ads = adsManager.GetComponent<AdsManager>();
 		
 		// The break clip plays only when an interstitial is ready, and the ad is shown once that
 		// clip ends.
@@ -515,8 +515,8 @@ public class PlayMainCamera : MonoBehaviour
 	
 	void ShowFifthQuestionAdNow()
 	{
-		GameObject AdsManager = GameObject.FindGameObjectWithTag("AdsManager");
-		AdsManager.GetComponent<AdsManager>().ShowInterstitialAd(0);
+		GameObject adsManager = GameObject.FindGameObjectWithTag("AdsManager");
+		adsManager.GetComponent<AdsManager>().ShowInterstitialAd(0);
 	}
 	
 	public void PlayButtonClickSound()

@@ -20,10 +20,10 @@ public class QuitScript : MonoBehaviour
 		playMain.PlayButtonClickSound();
 		
 		// check if a question is available or not. if not, then do not allow him to quit!
-		GameObject optionA = GameObject.Find("Canvas").transform.Find("Option D").gameObject;
+		GameObject optionD = GameObject.Find("Canvas").transform.Find("Option D").gameObject;
 		// An empty Option D text means no question is on screen, unless fifty-fifty was used on
 		// this question and cleared it.
-		if(!string.IsNullOrEmpty(optionA.transform.GetChild(0).GetChild(0).gameObject.GetComponent<UnityEngine.UI.Text>().text)) // this is option D
+		if(!string.IsNullOrEmpty(optionD.transform.GetChild(0).GetChild(0).gameObject.GetComponent<UnityEngine.UI.Text>().text))
 		{
 			questionAvailable = true;
 		}
@@ -71,8 +71,8 @@ public class QuitScript : MonoBehaviour
 
 		playMain.audioSource.PlayOneShot(playMain.longClapMusics[Random.Range(0, playMain.longClapMusics.Count)]);
 
-		GameObject AdsManager = GameObject.FindGameObjectWithTag("AdsManager");
-		AdsManager.GetComponent<AdsManager>().ShowInterstitialAd(0.5f);
+		GameObject adsManager = GameObject.FindGameObjectWithTag("AdsManager");
+		adsManager.GetComponent<AdsManager>().ShowInterstitialAd(0.5f);
 	}
 	
 	public void QuitNo()
