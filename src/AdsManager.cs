@@ -79,13 +79,13 @@ public class AdsManager : MonoBehaviour {
 	}
 
 
-	// 1. Initialize Banner and Interstitial Ad together
+	// Initialize Banner and Interstitial Ad together
 	public void InitializeAds () {
 		LoadBanner ();
 		LoadInterstitialAd ();
 	}
 
-	// 2. Load Default Banner
+	// Load Default Banner
 	public void LoadBanner () {
 		// The banner size must be set before this runs, which is why Start calls SetBannerSize
 		// first.
@@ -95,26 +95,26 @@ public class AdsManager : MonoBehaviour {
 		banner.LoadAd (request);
 	}
 
-	// 3. Show Banner
+	// Show Banner
 	public void ShowBanner () {
 		if (banner != null) {
 			banner.Show ();
 		}
 	}
 
-	// 4. Hide Banner
+	// Hide Banner
 	public void HideBanner () {
 		if (banner != null) {
 			banner.Hide ();
 		}
 	}
 
-	// 6. Event called when Banner is loaded
+	// Event called when Banner is loaded
 	void OnBannerLoaded (object sender, EventArgs args) {
 		GlobalUtility.isBannerLoaded = true;
 	}
 
-	// 10. Load Interstitial Ad
+	// Load Interstitial Ad
 	public void LoadInterstitialAd () {
 		interstitial = new InterstitialAd (INTERSTITIAL_ID);
 		interstitial.OnAdOpening += this.OnInterstitialIsOpened;
@@ -123,13 +123,13 @@ public class AdsManager : MonoBehaviour {
 		interstitial.LoadAd (request);
 	}
 
-	// 11. Show Interstitial Ad
+	// Show Interstitial Ad
 	public void ShowInterstitialAd (float delay) {
 		// Delay is in seconds.
 		Invoke ("ShowInterstitialNow", delay);
 	}
 
-	// 12. Called to show Interstitial Ad
+	// Called to show Interstitial Ad
 	void ShowInterstitialNow () {
 		// Nothing is shown if the ad has not finished loading.
 		if (interstitial.IsLoaded ()) {
@@ -137,7 +137,7 @@ public class AdsManager : MonoBehaviour {
 		}
 	}
 
-	// 13. Event called when Interstitial Ad is opened
+	// Event called when Interstitial Ad is opened
 	void OnInterstitialIsOpened (object sender, EventArgs args) {
 		// Mutes every AudioSource while the ad covers the game.
 		AudioSource[] musics = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
@@ -146,7 +146,7 @@ public class AdsManager : MonoBehaviour {
 		}
 	}
 
-	// 14. Event called when Interstitial Ad is closed
+	// Event called when Interstitial Ad is closed
 	void OnInterstitialIsClosed (object sender, EventArgs args) {
 		AudioSource[] musics = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
 		for (int i = 0; i < musics.Length; i++) {

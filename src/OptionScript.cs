@@ -26,7 +26,7 @@ public class OptionScript : MonoBehaviour
                 // LockAnswerHidden re-enables it if the player declines.
                 GlobalUtility.canLockAnswer = false;
                 // The GameObject name must match a case in LockAnswerNow, such as "Option A".
-                GlobalUtility.clickedOption = string.Empty + gameObject.name;
+                GlobalUtility.clickedOption = gameObject.name;
             }
             else
             {
@@ -56,8 +56,7 @@ public class OptionScript : MonoBehaviour
 
     void LockAnswerNow()
     {
-        Camera cam = Camera.main;
-        PlayMainCamera pmcam = cam.gameObject.GetComponent<PlayMainCamera>();
+        PlayMainCamera pmcam = Camera.main.gameObject.GetComponent<PlayMainCamera>();
         switch (GlobalUtility.clickedOption)
         {
             case "Option A":

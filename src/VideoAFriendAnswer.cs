@@ -29,16 +29,16 @@ public class VideoAFriendAnswer : MonoBehaviour {
 		}
 		switch (random) {
 		    case 0:
-			ansPlace.text = string.Empty + GlobalUtility.choosenFriendName + " says that,\n\" I am not sure, but answer must be " + chosenOption + " : "+ GlobalUtility.answer + "\"";
+			ansPlace.text = GlobalUtility.choosenFriendName + " says that,\n\" I am not sure, but answer must be " + chosenOption + " : "+ GlobalUtility.answer + "\"";
 			break;
 			case 1:
-			ansPlace.text = string.Empty + GlobalUtility.choosenFriendName + " says that,\n\" I am 100% sure that, answer is " + chosenOption + " : " + GlobalUtility.answer + "\"";
+			ansPlace.text = GlobalUtility.choosenFriendName + " says that,\n\" I am 100% sure that, answer is " + chosenOption + " : " + GlobalUtility.answer + "\"";
 			break;
 			case 2:
-			ansPlace.text = string.Empty + GlobalUtility.choosenFriendName + " says that,\n\" As per my knowledge, answer may be " + chosenOption + " : " + GlobalUtility.answer + "\"";
+			ansPlace.text = GlobalUtility.choosenFriendName + " says that,\n\" As per my knowledge, answer may be " + chosenOption + " : " + GlobalUtility.answer + "\"";
 			break;
 			case 3:
-			ansPlace.text = string.Empty + GlobalUtility.choosenFriendName + " says that,\n\" You can definitely go with " + chosenOption + " : " + GlobalUtility.answer + "\"";
+			ansPlace.text = GlobalUtility.choosenFriendName + " says that,\n\" You can definitely go with " + chosenOption + " : " + GlobalUtility.answer + "\"";
 			break;
 		}
 	}
